@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The engine stand-in keeps its state in statics.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class GameTests
+{
+    public GameTests()
+    {
+        Program.RegisterScenes();
+        SceneManager.LoadScene("Menu");
+    }
+
+    static Transform Find(string name) => Engine.objects.Find(o => o.name == name).transform;
+
+    [Fact]
+    public void StartLoadsTheTutorial()
+    {
+        Program.Play("start");
+        Assert.Equal("Player", GameObject.FindGameObjectWithTag("Player").tag);
+        Assert.Null(Engine.objects.Find(o => o.name == "Menu"));
+    }
+
+    [Fact]
+    public void PlanetsAreScaledByTheirMass()
+    {
+        Program.Play("start");
+        Assert.Equal("(1.00, 1.00, 1.00)", Find("Planet 1").localScale.ToString());
+        Assert.Equal("(2.00, 2.00, 2.00)", Find("Planet 2").localScale.ToString());
+    }
+
+    [Fact]
+    public void AClickPicksUpAPlanetWhichFollowsTheMouseUntilTheNextClick()
+    {
+        Program.Play("start");
+        var drag = Engine.objects.Find(o => o.name == "Level Manager").GetComponent<MouseDragScript>();
+        Program.Play("click 0 0");
+        Assert.False(drag.isDragging);
+        Assert.Null(drag.DraggedObj);
+        Program.Play("click 3.1 4");
+        Program.Play("move 3.3 4.2");
+        Assert.Equal("(3.20, 4.20, 0.00)", Find("Planet 1").position.ToString());
+        Program.Play("click 3.3 4.2");
+        Program.Play("move 3.5 4.4");
+        Assert.False(drag.isDragging);
+        Assert.Equal("(3.20, 4.20, 0.00)", Find("Planet 1").position.ToString());
+    }
+
+    [Fact]
+    public void EachPressOfSpacePushesTheBallUpOnce()
+    {
+        Program.Play("start");
+        var ball = GameObject.FindGameObjectWithTag("Player");
+        Assert.Equal("Static Planet", ball.GetComponent<ComputeDistance>().staticPlanet.tag);
+        Program.Play("space");
+        Program.Play("");
+        Assert.Equal("(0.00, 2.00, 0.00)", ball.GetComponent<Rigidbody>().velocity.ToString());
+    }
+}
