@@ -140,8 +140,11 @@ public class LevelManagerScript : MonoBehaviour
     Vector3 QuadrantDeterminant(float posX, float negX, float posY, float negY, float resXVector, float resYVector){
         // Checks the class fields rather than its parameters, which always hold the same values
         // here.
-        if(posYs > negYs && posXs > negXs){
+        if(posYs > negYs && posXs < negXs){
             return new Vector3(resXVector * -1, resYVector, 0);
+        }
+        else if(posYs > negYs && posXs > negXs){
+            return new Vector3(resXVector, resYVector, 0);
         }
         else if(posYs < negYs && posXs < negXs){
             return new Vector3(resXVector * -1, resYVector * -1, 0);
@@ -149,8 +152,7 @@ public class LevelManagerScript : MonoBehaviour
         else if(posXs > negXs && posYs < negYs){
             return new Vector3(resXVector, resYVector * -1, 0);
         }
-        // Any combination not matched above, including equal totals on an axis, returns zero and
-        // the player does not move this frame.
+        // Equal totals on an axis return zero and the player does not move this frame.
         return new Vector3(0,0,0);
     }
 

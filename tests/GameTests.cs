@@ -31,6 +31,25 @@ public class GameTests
         Assert.Equal("(2.00, 2.00, 2.00)", Find("Planet 2").localScale.ToString());
     }
 
+    [Theory]
+    [InlineData(3, 4, 0.072, 0.096)]
+    [InlineData(-3, 4, -0.072, 0.096)]
+    [InlineData(-3, -4, -0.072, -0.096)]
+    [InlineData(3, -4, 0.072, -0.096)]
+    [InlineData(3, 0, 0, 0)]
+    public void GravityMovesTheBallTowardsThePlanet(float x, float y, double dx, double dy)
+    {
+        var planet = new GameObject("Planet");
+        planet.transform.position = new Vector3(x, y, 0);
+        planet.AddComponent<StaticSphereScript>().Mass = 1;
+        var manager = new GameObject("Level Manager").AddComponent<LevelManagerScript>();
+        manager.PlayerSphere = new GameObject("Ball");
+        manager.StaticSpheres = new[] { planet };
+        Engine.Frame();
+        Assert.Equal(dx, manager.PlayerSphere.transform.position.x, 4);
+        Assert.Equal(dy, manager.PlayerSphere.transform.position.y, 4);
+    }
+
     [Fact]
     public void AClickPicksUpAPlanetWhichFollowsTheMouseUntilTheNextClick()
     {
