@@ -55,8 +55,10 @@ public static class Program
     {
         RegisterScenes();
         SceneManager.LoadScene("Menu");
+        bool quit = false;
+        Application.quitting += () => quit = true;
         string line;
-        while ((line = Console.ReadLine()) != null)
+        while (!quit && (line = Console.ReadLine()) != null)
         {
             Play(line);
             foreach (var o in Engine.objects)

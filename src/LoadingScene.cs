@@ -10,7 +10,7 @@ public class LoadingScene : MonoBehaviour
     }
 
     public void ExitBtn(){
-        // Only logs; nothing else happens on exit.
         Debug.Log("Exit");
+        Application.Quit();
     }
 }

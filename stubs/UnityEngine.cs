@@ -48,6 +48,14 @@ namespace UnityEngine
         public static float Abs(float f) => Math.Abs(f);
     }
 
+    public static class Application
+    {
+        public static event Action quitting;
+
+        // Tells the host that the player is about to quit; the host ends itself.
+        public static void Quit() => quitting?.Invoke();
+    }
+
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);

@@ -24,6 +24,15 @@ public class GameTests
     }
 
     [Fact]
+    public void ExitQuits()
+    {
+        bool quitting = false;
+        Application.quitting += () => quitting = true;
+        Program.Play("exit");
+        Assert.True(quitting);
+    }
+
+    [Fact]
     public void PlanetsAreScaledByTheirMass()
     {
         Program.Play("start");
