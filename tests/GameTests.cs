@@ -13,14 +13,14 @@ public class GameTests
         SceneManager.LoadScene("Menu");
     }
 
-    static Transform Find(string name) => Engine.objects.Find(o => o.name == name).transform;
+    static GameObject Find(string name) => Engine.objects.Find(o => o.name == name);
 
     [Fact]
     public void StartLoadsTheTutorial()
     {
         Program.Play("start");
         Assert.Equal("Player", GameObject.FindGameObjectWithTag("Player").tag);
-        Assert.Null(Engine.objects.Find(o => o.name == "Menu"));
+        Assert.Null(Find("Menu"));
     }
 
     [Fact]
@@ -36,8 +36,8 @@ public class GameTests
     public void PlanetsAreScaledByTheirMass()
     {
         Program.Play("start");
-        Assert.Equal("(1.00, 1.00, 1.00)", Find("Planet 1").localScale.ToString());
-        Assert.Equal("(2.00, 2.00, 2.00)", Find("Planet 2").localScale.ToString());
+        Assert.Equal("(1.00, 1.00, 1.00)", Find("Planet 1").transform.localScale.ToString());
+        Assert.Equal("(2.00, 2.00, 2.00)", Find("Planet 2").transform.localScale.ToString());
     }
 
     [Theory]
@@ -63,17 +63,17 @@ public class GameTests
     public void AClickPicksUpAPlanetWhichFollowsTheMouseUntilTheNextClick()
     {
         Program.Play("start");
-        var drag = Engine.objects.Find(o => o.name == "Level Manager").GetComponent<MouseDragScript>();
+        var drag = Find("Level Manager").GetComponent<MouseDragScript>();
         Program.Play("click 0 0");
         Assert.False(drag.isDragging);
         Assert.Null(drag.DraggedObj);
         Program.Play("click 3.1 4");
         Program.Play("move 3.3 4.2");
-        Assert.Equal("(3.20, 4.20, 0.00)", Find("Planet 1").position.ToString());
+        Assert.Equal("(3.20, 4.20, 0.00)", Find("Planet 1").transform.position.ToString());
         Program.Play("click 3.3 4.2");
         Program.Play("move 3.5 4.4");
         Assert.False(drag.isDragging);
-        Assert.Equal("(3.20, 4.20, 0.00)", Find("Planet 1").position.ToString());
+        Assert.Equal("(3.20, 4.20, 0.00)", Find("Planet 1").transform.position.ToString());
     }
 
     [Fact]
