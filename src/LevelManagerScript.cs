@@ -40,7 +40,7 @@ public class LevelManagerScript : MonoBehaviour
 
             //computes the angle to the x axis
             //(stays between 0-90 degrees if x is pos and 90-180 if x is neg)
-            float angle = Vector3.Angle(StaticSpheres[i].transform.position, constantVector);
+            float angle = Vector3.Angle(StaticSpheres[i].transform.position - PlayerSphere.transform.position, constantVector);
 
             //if initial angle is >= 90 then make initial angle from 90 to 180 degrees into 90 degrees
             if(angle >= 90){
@@ -73,12 +73,12 @@ public class LevelManagerScript : MonoBehaviour
             }
 
             //resolve positive y
-            if(StaticSpheres[i].transform.position.y > 0){
+            if(StaticSpheres[i].transform.position.y > PlayerSphere.transform.position.y){
                 posYs += yVar;
                 Debug.Log("yVar =" + yVar);
             }
             //resolve negative y
-            if(StaticSpheres[i].transform.position.y < 0){
+            if(StaticSpheres[i].transform.position.y < PlayerSphere.transform.position.y){
                 negYs += yVar;
                 Debug.Log("yVar =" + yVar);
             }

@@ -46,17 +46,19 @@ public class GameTests
     [InlineData(-3, -4, -0.072, -0.096)]
     [InlineData(3, -4, 0.072, -0.096)]
     [InlineData(3, 0, 0, 0)]
-    public void GravityMovesTheBallTowardsThePlanet(float x, float y, double dx, double dy)
+    [InlineData(1, 1, -0.072, -0.096, 4, 5)]
+    public void GravityMovesTheBallTowardsThePlanet(float x, float y, double dx, double dy, float ballX = 0, float ballY = 0)
     {
         var planet = new GameObject("Planet");
         planet.transform.position = new Vector3(x, y, 0);
         planet.AddComponent<StaticSphereScript>().Mass = 1;
         var manager = new GameObject("Level Manager").AddComponent<LevelManagerScript>();
         manager.PlayerSphere = new GameObject("Ball");
+        manager.PlayerSphere.transform.position = new Vector3(ballX, ballY, 0);
         manager.StaticSpheres = new[] { planet };
         Engine.Frame();
-        Assert.Equal(dx, manager.PlayerSphere.transform.position.x, 4);
-        Assert.Equal(dy, manager.PlayerSphere.transform.position.y, 4);
+        Assert.Equal(ballX + dx, manager.PlayerSphere.transform.position.x, 4);
+        Assert.Equal(ballY + dy, manager.PlayerSphere.transform.position.y, 4);
     }
 
     [Fact]
