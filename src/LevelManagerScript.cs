@@ -62,7 +62,7 @@ public class LevelManagerScript : MonoBehaviour
             float res = PythagoreanHyp(xVar, yVar);
 
             //if angle is less than 90 degrees
-            if(angle <= 89){
+            if(angle < 90){
                 posXs += xVar;
                 Debug.Log("xVar =" + xVar);
             }
