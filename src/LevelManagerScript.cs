@@ -57,9 +57,6 @@ public class LevelManagerScript : MonoBehaviour
 
             //computes the resulting xVector
             float xVar = PythagoreanAdj(Fnet, yVar);
-            
-            //determine combination of x and y
-            float res = PythagoreanHyp(xVar, yVar);
 
             //if angle is less than 90 degrees
             if(angle < 90){
